@@ -1,0 +1,7 @@
+namespace SNAP.API.Contracts.Endpoints.AiAgent.RapidReorder.GetRapidOrder
+{
+    /// <summary>
+    /// Response for Ai Agent RapidOrder/OrderContents
+    /// </summary>
+    public record AiAgentGetRapidOrderResponse : RapidOrderResponse;
+}

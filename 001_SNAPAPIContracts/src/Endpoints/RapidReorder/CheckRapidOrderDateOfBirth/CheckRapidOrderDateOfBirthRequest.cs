@@ -1,0 +1,32 @@
+using System.Text.Json.Serialization;
+
+using FluentValidation;
+
+using MediatR;
+
+namespace SNAP.API.Contracts.Endpoints.RapidReorder.CheckRapidOrderDateOfBirth;
+
+public record CheckRapidOrderDateOfBirthRequest : IRequest<CheckRapidOrderDateOfBirthResponse>
+{
+    /// <summary>
+    /// Excluded from JSON, so the body cannot set it; it must be filled in before the request is
+    /// sent through MediatR.
+    /// </summary>
+    [JsonIgnore]
+    public Guid PatientKey { get; init; }
+
+    [JsonIgnore]
+    public Guid RapidReorderVisitKey { get; init; }
+
+    public DateTime DateOfBirth { get; init; }
+}
+
+public class Validator : AbstractValidator<CheckRapidOrderDateOfBirthRequest>
+{
+    public Validator()
+    {
+        // DateTime is a value type and never null, so this rule always passes; an omitted date
+        // arrives as DateTime.MinValue.
+        RuleFor(x => x.DateOfBirth).NotNull();
+    }
+}

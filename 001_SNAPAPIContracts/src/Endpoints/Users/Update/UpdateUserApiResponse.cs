@@ -1,0 +1,9 @@
+using SNAP.API.Contracts.Validation;
+
+namespace SNAP.API.Contracts.Endpoints.Users.Update;
+
+/// <summary>
+/// The update user API response.
+/// </summary>
+public record UpdateUserApiResponse {
+}
