@@ -1,0 +1,1 @@
+SNAP.API.StandIn.ApiStandIn.Create(args).Run();
