@@ -10,6 +10,7 @@ using AndroidX.AppCompat.App;
 using Microsoft.AspNetCore.Components.WebView.Maui;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Hosting;
 using Microsoft.Maui.LifecycleEvents;
@@ -37,16 +38,16 @@ namespace Microsoft.Maui
             Application = Services.GetRequiredService<IApplication>();
             var application = (Microsoft.Maui.Controls.Application)Application;
             Microsoft.Maui.Controls.Application.Current = application;
-            application.Handler = new ApplicationHandler(new MauiContext(Services));
+            application.Handler = new Handler(new MauiContext(Services));
         }
 
         /// <summary>
-        /// The application's handler: its context holds the app's container, and terminating ends
-        /// the app.
+        /// The handler of the application, its windows and pages: its context holds the app's container,
+        /// and terminating ends the app.
         /// </summary>
-        private class ApplicationHandler : IElementHandler
+        internal class Handler : IViewHandler
         {
-            public ApplicationHandler(IMauiContext mauiContext)
+            public Handler(IMauiContext mauiContext)
             {
                 MauiContext = mauiContext;
             }
@@ -76,6 +77,18 @@ namespace Microsoft.Maui
             public void DisconnectHandler()
             {
             }
+
+            public bool HasContainer { get; set; }
+
+            public object? ContainerView => null;
+
+            IView? IViewHandler.VirtualView => VirtualView as IView;
+
+            public Graphics.Size GetDesiredSize(double widthConstraint, double heightConstraint) => Graphics.Size.Zero;
+
+            public void PlatformArrange(Graphics.Rect frame)
+            {
+            }
         }
     }
 
@@ -93,11 +106,35 @@ namespace Microsoft.Maui
             base.OnCreate(savedInstanceState);
             Current = this;
             var platformApplication = IPlatformApplication.Current!;
-            MauiWindow = (Microsoft.Maui.Controls.Window)platformApplication.Application.CreateWindow(new ActivationState(new MauiContext(platformApplication.Services)));
+            var mauiContext = new MauiContext(new PhoneDialogs(platformApplication.Services));
+            MauiWindow = (Microsoft.Maui.Controls.Window)platformApplication.Application.CreateWindow(new ActivationState(mauiContext));
+            MauiWindow.Handler = new MauiApplication.Handler(mauiContext);
+            MauiWindow.Page!.Handler = new MauiApplication.Handler(mauiContext);
             if (MauiWindow.Page is ContentPage { Content: BlazorWebView blazorWebView })
             {
                 blazorWebView.Start(platformApplication.Services);
             }
+        }
+
+        /// <summary>
+        /// The window's services: the app's container, and the phone's dialogs that MAUI's alert
+        /// manager looks up by key.
+        /// </summary>
+        private class PhoneDialogs(IServiceProvider services) : IKeyedServiceProvider
+        {
+            public object? GetService(Type serviceType) => services.GetService(serviceType);
+
+            public object? GetKeyedService(Type serviceType, object? serviceKey) => serviceKey switch
+            {
+                "Microsoft.Maui.Controls.DisplayAlert" => (Func<Page, AlertArguments, Task<bool>>)((_, alert) =>
+                    Task.FromResult(PhoneDevice.AnswerDialog(alert.Title, alert.Message, [alert.Accept, alert.Cancel], alert.Cancel) == alert.Accept)),
+                "Microsoft.Maui.Controls.DisplayActionSheet" => (Func<Page, ActionSheetArguments, Task<string>>)((_, sheet) =>
+                    Task.FromResult(PhoneDevice.AnswerDialog(sheet.Title, null, [.. sheet.Buttons, sheet.Cancel], sheet.Cancel))),
+                _ => (services as IKeyedServiceProvider)?.GetKeyedService(serviceType, serviceKey)
+            };
+
+            public object GetRequiredKeyedService(Type serviceType, object? serviceKey) =>
+                GetKeyedService(serviceType, serviceKey) ?? throw new InvalidOperationException($"No service {serviceType} for {serviceKey}.");
         }
 
         protected override void OnResume()

@@ -47,7 +47,20 @@ public static class PhoneDevice
     /// </summary>
     public static string? GalleryImagePath { get; set; }
 
+    /// <summary>
+    /// The buttons that the user taps on the dialogs to come, in turn; a dialog with no answer
+    /// waiting is cancelled.
+    /// </summary>
+    public static Queue<string> DialogAnswers { get; } = [];
+
     public static event Action<string>? EventRecorded;
+
+    public static string AnswerDialog(string? title, string? message, IEnumerable<string?> buttons, string cancel)
+    {
+        var answer = DialogAnswers.TryDequeue(out var tapped) ? tapped : cancel;
+        Record($"dialog \"{title}\" {message} [{string.Join(" | ", buttons.Where(b => b != null))}]: {answer}");
+        return answer;
+    }
 
     public static void Record(string message, Action? change = null)
     {
