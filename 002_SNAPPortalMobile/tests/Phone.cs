@@ -28,7 +28,9 @@ public sealed class Phone : IAsyncDisposable, ILogEventSink
         PhoneDevice.PermissionRequests.Clear();
         PhoneDevice.Notifications.Clear();
         PhoneDevice.FingerprintPrompts.Clear();
-        PhoneDevice.HasQuit = false;
+        PhoneDevice.DialogAnswers.Clear();
+        (PhoneDevice.HasQuit, PhoneDevice.SettingsOpened, PhoneDevice.AppliedStyle) = (false, false, null);
+        (PhoneDevice.FingerprintEnrolled, PhoneDevice.FingerprintAccepts) = (false, false);
         Log.Logger = new LoggerConfiguration().WriteTo.Sink(this).CreateLogger();
         _api = ApiStandIn.Create(["--Port=0", "--Logging:LogLevel:Default=None", .. apiSettings]);
         _api.StartAsync().GetAwaiter().GetResult();
