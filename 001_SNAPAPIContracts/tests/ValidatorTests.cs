@@ -176,6 +176,7 @@ public class ValidatorTests
     [Theory]
     [InlineData(null, false, true, false)]
     [InlineData(null, true, true, true)]
+    [InlineData("", true, false, true)]
     [InlineData("a@b.com", false, false, true)]
     [InlineData("not-an-email", true, true, false)]
     public void Email_unsubscribe_needs_an_address_unless_opting_out_of_all(string? email, bool allOptOut, bool promotionalOptOut, bool valid)
@@ -239,7 +240,8 @@ public class ValidatorTests
         Assert.Empty(Errors(new Endpoints.Inquiry.CreateInquiryPresentation.Validator(), new CreateInquiryPresentationRequest { EventType = InquiryPresentationEventType.OrderBooking }));
         Assert.Single(Errors(new Endpoints.Inquiry.CreateInquiryPresentation.Validator(), new CreateInquiryPresentationRequest { EventType = (InquiryPresentationEventType)42 }));
         Assert.Single(Errors(new Endpoints.Inquiry.UpdateInquiryPresentationStatus.Validator(), new UpdateInquiryPresentationStatusRequest { Status = (InquiryPresentationStatus)9 }));
-        Assert.Single(Errors(new Endpoints.Inquiry.UpdateInquiryPresentationStatus.Validator(), new UpdateInquiryPresentationStatusRequest { Status = InquiryPresentationStatus.Submitted, OrderKey = Guid.NewGuid() }));
+        Assert.Empty(Errors(new Endpoints.Inquiry.UpdateInquiryPresentationStatus.Validator(), new UpdateInquiryPresentationStatusRequest { Status = InquiryPresentationStatus.Submitted, OrderKey = Guid.NewGuid() }));
+        Assert.Single(Errors(new Endpoints.Inquiry.UpdateInquiryPresentationStatus.Validator(), new UpdateInquiryPresentationStatusRequest { Status = InquiryPresentationStatus.Submitted }));
         Assert.Empty(Errors(new Endpoints.Inquiry.UpdateInquiryPresentationStatus.Validator(), new UpdateInquiryPresentationStatusRequest { Status = InquiryPresentationStatus.Presented, OrderKey = Guid.NewGuid() }));
     }
 

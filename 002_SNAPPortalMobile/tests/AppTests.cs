@@ -110,6 +110,7 @@ public class AppTests
     [InlineData("CN=localhost", "https://127.0.0.1/", true)]
     [InlineData("CN=localhost", "https://localhost/", true)]
     [InlineData("CN=localhost", "https://snap.example.com/", false)]
+    [InlineData("CN=localhost", "https://192.0.2.10/", false)]
     [InlineData("CN=attacker", "https://127.0.0.1/", false)]
     public void Local_certificate_is_trusted_only_on_loopback(string subject, string url, bool trusted)
     {

@@ -1,4 +1,4 @@
-using System.Net;
+using System.Reflection;
 using Xamarin.Android.Net;
 
 namespace SNAP.Portal.Mobile.Infrastructure.Configuration;
@@ -13,7 +13,7 @@ public class HttpsClientHandlerService
             {
                 bool isLocalRequest = message.RequestUri is not null
                     && (message.RequestUri.IsLoopback
-                        || IPAddress.TryParse(message.RequestUri.Host, out _)
+                        || message.RequestUri.Host == Assembly.GetExecutingAssembly().GetCustomAttribute<CustomComputerIpAttribute>()?.CustomComputerIp
                         || AllowedLocalHostIps.Any(ip => message.RequestUri.Host.StartsWith(ip)));
 
                 if (cert != null && cert.Issuer.Equals("CN=localhost") && isLocalRequest)

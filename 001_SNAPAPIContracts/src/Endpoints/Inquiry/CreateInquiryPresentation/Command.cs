@@ -25,9 +25,10 @@ public class Validator : AbstractValidator<CreateInquiryPresentationRequest>
 {
     public Validator()
     {
-        // A value-type enum is never null, so this check alone accepts any numeric value.
+        // IsInEnum rejects numbers that match no defined member; NotNull never fails on an enum.
         RuleFor(r => r.PresentationPlatform)
-            .NotNull();
+            .NotNull()
+            .IsInEnum();
 
         // IsInEnum rejects numbers that match no defined member; NotNull never fails on an enum.
         RuleFor(r => r.EventType)

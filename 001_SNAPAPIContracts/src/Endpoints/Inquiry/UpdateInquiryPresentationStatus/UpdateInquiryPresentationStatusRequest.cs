@@ -26,10 +26,10 @@ public class Validator : AbstractValidator<UpdateInquiryPresentationStatusReques
     public Validator()
     {
         RuleFor(r => r.Status).NotNull().IsInEnum();
-        // When the status is Submitted, no order key may be sent.
+        // When the status is Submitted, the order key must be sent.
         When(r => r.Status == InquiryPresentationStatus.Submitted, () =>
         {
-            RuleFor(r => r.OrderKey).Null();
+            RuleFor(r => r.OrderKey).NotNull();
         });
     }
 }

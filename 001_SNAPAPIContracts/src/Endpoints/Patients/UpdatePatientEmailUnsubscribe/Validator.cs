@@ -28,7 +28,7 @@ public class Validator : AbstractValidator<UpdatePatientEmailUnsubscribeRequest>
         //EmailAddress can be " " when opting out all email notifications
         RuleFor(x => x.EmailAddress)
             .NotEmpty()
-            .When(x => x.EmailAllOptOut == false || x.EmailPromotionalOptOut == false)
+            .When(x => x.EmailAllOptOut == false)
             .WithMessage("You must enter an email address if you would like to receive any notifications.");
 
         // The format rule runs whatever the opt-out flags are.

@@ -23,7 +23,7 @@ namespace SNAP.API.Contracts.Endpoints.RapidReorder.BookRapidOrder
                 .Custom((items, context) =>{
                     // GroupBy adds one failure per duplicated key, so a key listed three times
                     // still yields a single message.
-                    items.GroupBy(itm => itm.ItemKey)
+                    items?.GroupBy(itm => itm.ItemKey)
                         .Where(g => g.Count() > 1)
                         .ToList()
                         .ForEach(g=>{
@@ -44,7 +44,7 @@ namespace SNAP.API.Contracts.Endpoints.RapidReorder.BookRapidOrder
                     });
                 item.RuleFor(m=>m.HcpcNonFunctionalReasonAnswers)
                 .Custom((hcpcnfrs, context) =>{
-                    hcpcnfrs.GroupBy(hcpcnfr => hcpcnfr.HcpcCode)
+                    hcpcnfrs?.GroupBy(hcpcnfr => hcpcnfr.HcpcCode)
                         .Where(g => g.Count() > 1)
                         .ToList()
                         .ForEach(g=>{
@@ -54,7 +54,7 @@ namespace SNAP.API.Contracts.Endpoints.RapidReorder.BookRapidOrder
             });
             RuleFor(m => m.ProductLineAnswers)
                 .Custom((plas, context) =>{
-                    plas.GroupBy(pla => pla.ProductLineQuestionKey)
+                    plas?.GroupBy(pla => pla.ProductLineQuestionKey)
                         .Where(g => g.Count() > 1)
                         .ToList()
                         .ForEach(g=>{

@@ -25,8 +25,7 @@ public class Validator : AbstractValidator<CheckRapidOrderDateOfBirthRequest>
 {
     public Validator()
     {
-        // DateTime is a value type and never null, so this rule always passes; an omitted date
-        // arrives as DateTime.MinValue.
-        RuleFor(x => x.DateOfBirth).NotNull();
+        // An omitted date arrives as DateTime.MinValue, which NotEmpty rejects.
+        RuleFor(x => x.DateOfBirth).NotEmpty();
     }
 }

@@ -9,7 +9,7 @@ public record ValidateAddressRequest : AddressRequest, IRequest<ValidateAddressR
 /// <summary>
 /// Address rules come from AddressRequestValidator; this request adds no rules of its own.
 /// </summary>
-public class ValidateAddressRequestValidator : AddressRequestValidator
+public class ValidateAddressRequestValidator : AbstractValidator<ValidateAddressRequest>
 {
     public ValidateAddressRequestValidator()
     {

@@ -28,7 +28,7 @@ public class Validator : AbstractValidator<AiAgentBookRapidOrderRequest>
                 // Adds one failure per repeated key, not per repeat. For example, keys A, B, A, A
                 // give a single failure naming A.
                 items
-                    .GroupBy(itm => itm.ItemKey)
+                    ?.GroupBy(itm => itm.ItemKey)
                     .Where(g => g.Count() > 1)
                     .ToList()
                     .ForEach(g => { context.AddFailure($"Items must be unique. Item key '{g.Key}' is duplicated."); });
@@ -55,7 +55,7 @@ public class Validator : AbstractValidator<AiAgentBookRapidOrderRequest>
                         // Grouping is by code alone, so two answers with the same code fail even
                         // if their other fields differ.
                         hcpcnfrs
-                            .GroupBy(hcpcnfr => hcpcnfr.HcpcCode)
+                            ?.GroupBy(hcpcnfr => hcpcnfr.HcpcCode)
                             .Where(g => g.Count() > 1)
                             .ToList()
                             .ForEach(g => { context.AddFailure($"Hcpc non-functional reason answers must be unique. Hcpc code '{g.Key}' is duplicated."); });
@@ -68,7 +68,7 @@ public class Validator : AbstractValidator<AiAgentBookRapidOrderRequest>
                 // Failures are added for each repeated question key, alongside any empty-key or
                 // empty-answer failures from the per-answer rules.
                 plas
-                    .GroupBy(pla => pla.ProductLineQuestionKey)
+                    ?.GroupBy(pla => pla.ProductLineQuestionKey)
                     .Where(g => g.Count() > 1)
                     .ToList()
                     .ForEach(g => { context.AddFailure($"Product Line Question answers must be unique. Product Line Question key '{g.Key}' is duplicated."); });

@@ -29,7 +29,7 @@ public class Validator : AbstractValidator<BookPatientRapidOrderRequest>
         // Adds one failure for each repeated key, not one for each copy. Three items sharing a key
         // give a single message.
         items
-          .GroupBy(itm => itm.ItemKey)
+          ?.GroupBy(itm => itm.ItemKey)
           .Where(g => g.Count() > 1)
           .ToList()
           .ForEach(g =>
@@ -55,7 +55,7 @@ public class Validator : AbstractValidator<BookPatientRapidOrderRequest>
           .Custom((hcpcnfrs, context) =>
           {
             hcpcnfrs
-              .GroupBy(hcpcnfr => hcpcnfr.HcpcCode)
+              ?.GroupBy(hcpcnfr => hcpcnfr.HcpcCode)
               .Where(g => g.Count() > 1)
               .ToList()
               .ForEach(g =>
@@ -70,7 +70,7 @@ public class Validator : AbstractValidator<BookPatientRapidOrderRequest>
       .Custom((plas, context) =>
       {
         plas
-          .GroupBy(pla => pla.ProductLineQuestionKey)
+          ?.GroupBy(pla => pla.ProductLineQuestionKey)
           .Where(g => g.Count() > 1)
           .ToList()
           .ForEach(g =>
