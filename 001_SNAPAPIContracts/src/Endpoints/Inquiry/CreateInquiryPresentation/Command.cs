@@ -25,7 +25,6 @@ public class Validator : AbstractValidator<CreateInquiryPresentationRequest>
 {
     public Validator()
     {
-        // IsInEnum rejects numbers that match no defined member; NotNull never fails on an enum.
         RuleFor(r => r.PresentationPlatform)
             .NotNull()
             .IsInEnum();
