@@ -18,7 +18,7 @@ public class MobileAuthenticationTokenStorage : IAuthenticationTokenStorage
 
     public Task<AuthTokensResult?> GetAsync()
     {
-        return Task.FromResult(_sessionStorageData ?? null);
+        return Task.FromResult(_sessionStorageData);
     }
 
     public Task RemoveAsync()
