@@ -34,7 +34,7 @@ namespace SNAP.Portal.Mobile
 
 		    // Notification channels exist only from API 26, and notifications posted on ChannelId
 		    // need this channel to exist.
-		    if (OperatingSystem.IsOSPlatformVersionAtLeast("android",26,0,0,0))
+		    if (OperatingSystem.IsAndroidVersionAtLeast(26))
 		    {
 			    var channel = new NotificationChannel(SnapFirebaseMessagingService.ChannelId, "General Notifications", NotificationImportance.Default)
 			    {
