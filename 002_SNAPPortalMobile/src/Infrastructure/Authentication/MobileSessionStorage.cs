@@ -81,7 +81,7 @@ internal class MobileSessionStorage : ISessionStorage
             var authTokenKey = authTokens.Key;
             // A null sessionValue also fails this test, so an entry that deserializes to null is
             // removed the same way as one from another login.
-            if (!(sessionValue?.AuthTokenKey == authTokenKey))
+            if (sessionValue?.AuthTokenKey != authTokenKey)
             {
                 // Removing the stale entry means the next read for a new login starts empty
                 // instead of re-checking old data.
