@@ -47,7 +47,7 @@ public class Validator : AbstractValidator<UpdatePatientPreferencesRequest>
                         {
                             context.AddFailure(
                                 $"Matching phone numbers must have matching consent. " +
-                                $"The Text Messaging Consent does not match on the following phone numbers: {string.Join(", ", groupedPhoneConsents.Select(p => p))}"
+                                $"The Text Messaging Consent does not match on the following phone numbers: {string.Join(", ", groupedPhoneConsents)}"
                             );
                         }
                     });
